@@ -1,8 +1,124 @@
 #pragma warning disable 1591
 
+[assembly: global::Android.Runtime.ResourceDesignerAttribute("halatkalemat.Resource", IsApplication=true)]
+
 namespace halatkalemat {
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "13.2.1.111")]
 	public partial class Resource {
+		
+		public partial class Drawable {
+			
+			// aapt resource value: 0x7f080000
+			public const int sendsms = 2131230720;
+			
+			static Drawable() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Drawable() {
+			}
+		}
+		
+		public partial class Id {
+			
+			// aapt resource value: 0x7f090000
+			public const int accountlist = 2131296256;
+			
+			// aapt resource value: 0x7f090001
+			public const int ad_view_container = 2131296257;
+			
+			// aapt resource value: 0x7f090002
+			public const int btncancelrec = 2131296258;
+			
+			// aapt resource value: 0x7f090003
+			public const int btnsavelist = 2131296259;
+			
+			// aapt resource value: 0x7f090004
+			public const int buttonedit = 2131296260;
+			
+			// aapt resource value: 0x7f090005
+			public const int buttonshare = 2131296261;
+			
+			// aapt resource value: 0x7f090006
+			public const int buttonwhatsapp = 2131296262;
+			
+			// aapt resource value: 0x7f090007
+			public const int fab = 2131296263;
+			
+			// aapt resource value: 0x7f090008
+			public const int imgvber = 2131296264;
+			
+			// aapt resource value: 0x7f090009
+			public const int labelHomeScreen = 2131296265;
+			
+			// aapt resource value: 0x7f09000a
+			public const int labelid = 2131296266;
+			
+			// aapt resource value: 0x7f09000b
+			public const int labelitem1 = 2131296267;
+			
+			// aapt resource value: 0x7f09000c
+			public const int labelnew = 2131296268;
+			
+			// aapt resource value: 0x7f09000d
+			public const int labeltype = 2131296269;
+			
+			// aapt resource value: 0x7f09000e
+			public const int linearLayout3 = 2131296270;
+			
+			// aapt resource value: 0x7f09000f
+			public const int mainlist = 2131296271;
+			
+			// aapt resource value: 0x7f090010
+			public const int rbtasc = 2131296272;
+			
+			// aapt resource value: 0x7f090011
+			public const int rbtdesc = 2131296273;
+			
+			// aapt resource value: 0x7f090012
+			public const int settingid = 2131296274;
+			
+			// aapt resource value: 0x7f090013
+			public const int spinner1 = 2131296275;
+			
+			// aapt resource value: 0x7f090014
+			public const int txtaccountname = 2131296276;
+			
+			// aapt resource value: 0x7f090015
+			public const int txtsersh = 2131296277;
+			
+			static Id() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Id() {
+			}
+		}
+		
+		public partial class Layout {
+			
+			// aapt resource value: 0x7f0c0000
+			public const int Showhalat = 2131492864;
+			
+			// aapt resource value: 0x7f0c0001
+			public const int SpinerFont = 2131492865;
+			
+			// aapt resource value: 0x7f0c0002
+			public const int accounttoolbarlayout = 2131492866;
+			
+			// aapt resource value: 0x7f0c0003
+			public const int activity_main = 2131492867;
+			
+			// aapt resource value: 0x7f0c0004
+			public const int addrecdialog = 2131492868;
+			
+			static Layout() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Layout() {
+			}
+		}
 		
 		public partial class Raw {
 			
@@ -207,6 +323,9 @@ namespace halatkalemat {
 			// aapt resource value: 0x7f140040
 			public const int copy_toast_msg = 2131755072;
 			
+			// aapt resource value: 0x7f14007d
+			public const int customerbtn = 2131755133;
+			
 			// aapt resource value: 0x7f140041
 			public const int default_web_client_id = 2131755073;
 			
@@ -392,6 +511,16 @@ namespace halatkalemat {
 			}
 			
 			private String() {
+			}
+		}
+		
+		public partial class Style {
+			
+			static Style() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Style() {
 			}
 		}
 	}

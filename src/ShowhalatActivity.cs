@@ -171,7 +171,7 @@ namespace halatkalemat
                                 {
                                     if ((System.DateTime.Now - setting.interlastclickdt).TotalSeconds > 15)
                                     {
-                                        string admobInterstitialId = res.GetString(Resource.String.adsinterid);
+                                        string admobInterstitialId = res.GetString(Resource.String.adsidfull_INTER);
                                         var iAdRequest = new AdRequest.Builder().Build();
                                         var AdCallback = new InterstitialCallbackinherit();
 
@@ -213,6 +213,7 @@ namespace halatkalemat
                 halatkalemat.common.common.Check_Dir_Path_AdsAsync(this);
             }
             catch { }
+            loadBanner(MainActivity.strmainactivityRef.ads_dir_created_before);
 
             FloatingActionButton fab = FindViewById<FloatingActionButton>(Resource.Id.fab);
             fab.Click += FabOnClick;

@@ -13,7 +13,7 @@ namespace halatkalemat.common
             // The folder sits under Documents on shared external storage, with its name taken from
             // the folder_name string resource.
             var App_Path = new Java.IO.File(Android.OS.Environment.ExternalStorageDirectory + Java.IO.File.Separator +
-            "Documents" + Java.IO.File.Separator + context.GetString(Resource.String.folder_name) + Java.IO.File.Separator);
+            "Documents" + Java.IO.File.Separator + context.GetString(Resource.String.app_name_folder) + Java.IO.File.Separator);
 
             if (!App_Path.Exists())
 
@@ -36,7 +36,7 @@ namespace halatkalemat.common
             // Same layout as Get_App_Path with a backup subfolder, so it also needs the parent
             // folder to exist already.
             var App_Path = new Java.IO.File(Android.OS.Environment.ExternalStorageDirectory + Java.IO.File.Separator +
-            "Documents" + Java.IO.File.Separator + context.GetString(Resource.String.folder_name) + Java.IO.File.Separator + "backup" + Java.IO.File.Separator);
+            "Documents" + Java.IO.File.Separator + context.GetString(Resource.String.app_name_folder) + Java.IO.File.Separator + "backup" + Java.IO.File.Separator);
 
             if (!App_Path.Exists())
 
@@ -56,7 +56,7 @@ namespace halatkalemat.common
         public static string Get_App_Path_old_dbk(Context context)
         {
             var App_Path = new Java.IO.File(Android.OS.Environment.ExternalStorageDirectory + Java.IO.File.Separator +
-            context.GetString(Resource.String.folder_name) + Java.IO.File.Separator + "olddbk" + Java.IO.File.Separator);
+            context.GetString(Resource.String.app_name_folder) + Java.IO.File.Separator + "olddbk" + Java.IO.File.Separator);
 
             // Unlike the other path helpers, a Mkdir failure here is not caught.
             if (!App_Path.Exists())
@@ -115,14 +115,14 @@ namespace halatkalemat.common
                     await dbfb.LoaddataDevice_dt();
 
                     var App_Path = new Java.IO.File(Android.OS.Environment.ExternalStorageDirectory  + Java.IO.File.Separator +
-            context.GetString(Resource.String.AppName) + Java.IO.File.Separator);
+            context.GetString(Resource.String.app_name) + Java.IO.File.Separator);
                     int k = (int)Android.OS.Build.VERSION.SdkInt;
                     // API level 30 is Android 11; from there the folder is placed under the public
                     // Documents directory.
                     if (k < 30)  //devices before android11
                     {
                         App_Path = new Java.IO.File(Android.OS.Environment.ExternalStorageDirectory + Java.IO.File.Separator +
-    context.GetString(Resource.String.AppName) + Java.IO.File.Separator);
+    context.GetString(Resource.String.app_name) + Java.IO.File.Separator);
 
                         if (App_Path.Exists())
                         {
@@ -140,13 +140,13 @@ namespace halatkalemat.common
                             // never runs.
                             if (k >= 30)
                             {
-                                App_Path = new Java.IO.File(Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryDocuments)+ "/"+context.GetString(Resource.String.AppName)
+                                App_Path = new Java.IO.File(Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryDocuments)+ "/"+context.GetString(Resource.String.app_name)
                                    );
 
                             }
                             else
                             {
-                                App_Path = new Java.IO.File(Android.OS.Environment.ExternalStorageDirectory + "/" + context.GetString(Resource.String.AppName)
+                                App_Path = new Java.IO.File(Android.OS.Environment.ExternalStorageDirectory + "/" + context.GetString(Resource.String.app_name)
                                     );
 
                             }
