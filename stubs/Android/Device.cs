@@ -157,9 +157,10 @@ namespace ConsoleDevice
 
         internal void Finish(Activity activity)
         {
+            bool wasTop = activity == Top;
             activity.Stop();
             Activities.Remove(activity);
-            if (Top != null) Top.Stopped = false;
+            if (wasTop && !inBackground && Top != null) Top.Stopped = false;
         }
 
         /// <summary>Ends the device's process, as Process.KillProcess does on a phone.</summary>
