@@ -101,8 +101,8 @@ namespace Android.Content
         public Intent(string action) { this.action = action; }
         public Intent(Context packageContext, Type type) { Component = type; }
 
-        public ActivityFlags Flags { get; private set; }
-        public string Package => package;
+        internal ActivityFlags Flags { get; private set; }
+        internal string Package => package;
 
         public string GetStringExtra(string name) => extras.TryGetValue(name, out var value) ? value : null;
         public Intent PutExtra(string name, string value) { extras[name] = value; return this; }
@@ -152,8 +152,7 @@ namespace Android.OS
 
     public class Bundle : Java.Lang.Object
     {
-        readonly Dictionary<string, object> values = new Dictionary<string, object>();
-        public void Remove(string key) => values.Remove(key);
+        public void Remove(string key) { }
     }
 
     public enum BuildVersionCodes { R = 30 }
