@@ -11,7 +11,7 @@ namespace halatkalemat.common
         public static string Get_App_Path(Context context)
         {
             // The folder sits under Documents on shared external storage, with its name taken from
-            // the folder_name string resource.
+            // the app_name_folder string resource.
             var App_Path = new Java.IO.File(Android.OS.Environment.ExternalStorageDirectory + Java.IO.File.Separator +
             "Documents" + Java.IO.File.Separator + context.GetString(Resource.String.app_name_folder) + Java.IO.File.Separator);
 
