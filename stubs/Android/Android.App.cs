@@ -101,7 +101,6 @@ namespace Android.Content
         public Intent(string action) { this.action = action; }
         public Intent(Context packageContext, Type type) { Component = type; }
 
-        internal ActivityFlags Flags { get; private set; }
         internal string Package => package;
 
         public string GetStringExtra(string name) => extras.TryGetValue(name, out var value) ? value : null;
@@ -110,7 +109,7 @@ namespace Android.Content
         public Intent SetData(Android.Net.Uri data) { this.data = data; return this; }
         public Intent SetAction(string action) { this.action = action; return this; }
         public Intent SetType(string type) { this.type = type; return this; }
-        public Intent SetFlags(ActivityFlags flags) { Flags = flags; return this; }
+        public Intent SetFlags(ActivityFlags flags) => this;
         public Intent AddCategory(string category) { categories.Add(category); return this; }
         public ComponentName ResolveActivity(PackageManager pm) => pm.Resolve(this);
         public static Intent CreateChooser(Intent target, string title) => new Intent(ActionChooser) { target = target };

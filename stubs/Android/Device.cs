@@ -28,7 +28,7 @@ namespace ConsoleDevice
         public static string ExternalStorage => Setting("DEVICE_STORAGE", Path.Combine(DataDir, "sdcard"));
 
         readonly Assembly app;
-        readonly Dictionary<string, Dictionary<string, int>> ids = new Dictionary<string, Dictionary<string, int>>();
+        readonly Dictionary<string, int> viewIds = new Dictionary<string, int>();
         readonly Dictionary<int, string> names = new Dictionary<int, string>();
         readonly Dictionary<string, string> strings;
         readonly Queue<Action> mainLoop = new Queue<Action>();
@@ -44,10 +44,11 @@ namespace ConsoleDevice
             this.app = app;
             var designer = app.GetCustomAttribute<ResourceDesignerAttribute>();
             foreach (var kind in app.GetType(designer.FullName).GetNestedTypes())
-            {
-                ids[kind.Name] = kind.GetFields().Where(f => f.IsLiteral).ToDictionary(f => f.Name, f => (int)f.GetRawConstantValue());
-                foreach (var id in ids[kind.Name]) names[id.Value] = id.Key;
-            }
+                foreach (var field in kind.GetFields().Where(f => f.IsLiteral))
+                {
+                    names[(int)field.GetRawConstantValue()] = field.Name;
+                    if (kind.Name == "Id") viewIds[field.Name] = (int)field.GetRawConstantValue();
+                }
             strings = XElement.Load(Open("res/values/Strings.xml")).Elements("string")
                 .ToDictionary(e => (string)e.Attribute("name"), e => e.Value);
         }
@@ -126,12 +127,13 @@ namespace ConsoleDevice
         }
 
         T Find<T>(string name) where T : View =>
-            (Dialogs.Count > 0 ? Dialogs[^1] : Top.Content).FindViewById<T>(IdOf(name))
+            TopWindow.FindViewById<T>(IdOf(name))
             ?? throw new ArgumentException("no view " + name + " on the screen");
 
-        int IdOf(string name) => int.TryParse(name, out int id) ? id : ids["Id"].TryGetValue(name, out id) ? id : 0;
+        int IdOf(string name) => int.TryParse(name, out int id) ? id : viewIds.TryGetValue(name, out id) ? id : 0;
 
         internal Activity Top => Activities.Count > 0 ? Activities[^1] : null;
+        View TopWindow => Dialogs.Count > 0 ? Dialogs[^1] : Top.Content;
         internal void Event(string text) => events.Add(text);
         internal void Post(Action action) => mainLoop.Enqueue(action);
         internal string NameOf(int id) => names.TryGetValue(id, out var name) ? name : null;
@@ -180,7 +182,7 @@ namespace ConsoleDevice
             var type = typeof(View).Assembly.GetTypes().First(t => t.Name == tag && typeof(View).IsAssignableFrom(t));
             var view = (View)Activator.CreateInstance(type, context);
             string Attr(string name) => (string)e.Attribute(android + name);
-            if (Attr("id") is string id) view.Id = ids["Id"][id.Substring(id.IndexOf('/') + 1)];
+            if (Attr("id") is string id) view.Id = viewIds[id.Substring(id.IndexOf('/') + 1)];
             if (Attr("visibility") is string visibility) view.Visibility = Enum.Parse<ViewStates>(visibility, true);
             if (view is TextView text && Attr("text") is string value)
                 text.text = value.StartsWith("@string/") ? strings[value.Substring(8)] : value;
@@ -196,7 +198,7 @@ namespace ConsoleDevice
             else
             {
                 sb.AppendLine("== " + Top.GetType().Name + (Dialogs.Count > 0 ? " + dialog" : "") + (inBackground ? " (in background)" : "") + " ==");
-                Print(Dialogs.Count > 0 ? Dialogs[^1] : Top.Content, sb, "");
+                Print(TopWindow, sb, "");
             }
             foreach (var e in events) sb.AppendLine("* " + e);
             events.Clear();
