@@ -57,7 +57,10 @@ namespace halatkalemat
                 sqldb.Updateusersetting(setting);
             }
 
-            cateboxes = new SQLite.SQLiteConnection(SQLDB.dbPath).Table<Catebox>().OrderBy(c => c.orderno).ToList();
+            using (var db = new SQLite.SQLiteConnection(SQLDB.dbPath))
+            {
+                cateboxes = db.Table<Catebox>().OrderBy(c => c.orderno).ToList();
+            }
             ListView list = FindViewById<ListView>(Resource.Id.mainlist);
             list.Adapter = new ArrayAdapter<string>(this, Resource.Layout.SpinerFont, cateboxes.Select(c => c.name).ToList());
             list.ItemClick += (a, e) =>

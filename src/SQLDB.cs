@@ -95,7 +95,7 @@ namespace halatkalemat
 // The constructor checks File.Exists after opening the connection, and opening with create set
 // makes the file, so the else branch is the one that normally runs; CreateTable also adds missing
 // columns to an existing table.
-SQLiteConnection db = new SQLiteConnection(dbPath,true);
+using SQLiteConnection db = new SQLiteConnection(dbPath,true);
             if(File.Exists(dbPath)==false)
             {
                 db.CreateTable<Catebox>();
@@ -118,7 +118,7 @@ SQLiteConnection db = new SQLiteConnection(dbPath,true);
             }
             // dbPath2 ends in .txt but is opened as a SQLite database and gets the same tables
             // plus Halat2.
-            SQLiteConnection db2 = new SQLiteConnection(dbPath2, true);
+            using SQLiteConnection db2 = new SQLiteConnection(dbPath2, true);
             if (File.Exists(dbPath2) == false)
             {
                 db2.CreateTable<Catebox>();
@@ -141,14 +141,14 @@ SQLiteConnection db = new SQLiteConnection(dbPath,true);
             }
         }
         /// <summary>
-        /// Deleteitem looks the row up by id first; if no Halat has that id, existingItem is null
-        /// and is passed to Delete as is.
+        /// Deleteitem looks the row up by id first; if no Halat has that id, nothing is deleted.
         /// </summary>
         public void Deleteitem(int accno)
         {
             var existingItem = GetHalat_id(accno);
+            if (existingItem == null) return;
 
-            var db = new SQLiteConnection(dbPath, true);
+            using var db = new SQLiteConnection(dbPath, true);
             db.Delete(existingItem);
 
         }
@@ -156,43 +156,43 @@ SQLiteConnection db = new SQLiteConnection(dbPath,true);
         [Obsolete]
         public void Insert_Catebox(Catebox newOp)
         {
-            var db = new SQLiteConnection(dbPath, true);
+            using var db = new SQLiteConnection(dbPath, true);
             db.Insert(newOp);
         }
 
         [Obsolete]
         public void Insert_item(Halat newOp)
         {
-            var db = new SQLiteConnection(dbPath, true);
+            using var db = new SQLiteConnection(dbPath, true);
             db.Insert(newOp);
         }
         public void UpdateCatebox(Catebox Catebox)
         {
-            var db = new SQLiteConnection(dbPath, true);
+            using var db = new SQLiteConnection(dbPath, true);
             db.Update(Catebox);
         }
 
         public void Updateitem(Halat Iteme)
         {
 
-            var db = new SQLiteConnection(dbPath, true);
+            using var db = new SQLiteConnection(dbPath, true);
             db.Update(Iteme);
         }
 
         public void Insertuser_setting(usersetting newusersetting)
         {
-            var db = new SQLiteConnection(dbPath, true);
+            using var db = new SQLiteConnection(dbPath, true);
             db.Insert(newusersetting);
         }
         
         public void Updateusersetting(usersetting usersetting)
         {
-            var db = new SQLiteConnection(dbPath, true);
+            using var db = new SQLiteConnection(dbPath, true);
             db.Update(usersetting);
         }
         public usersetting Getusersetting_by_id(int id)
         {
-            var db = new SQLiteConnection(dbPath, true);
+            using var db = new SQLiteConnection(dbPath, true);
             // Only the first matching row is returned; with no match, or if reading fails, the
             // result is null.
             var result = db.Query<usersetting>("SELECT * FROM usersetting where id =? ", id);
@@ -217,7 +217,7 @@ SQLiteConnection db = new SQLiteConnection(dbPath,true);
         /// </summary>
         public Catebox GetCatebox()
         {
-            var db = new SQLiteConnection(dbPath, true);
+            using var db = new SQLiteConnection(dbPath, true);
             Console.WriteLine("Reading data From Table");
             TableQuery<Catebox> table = db.Table<Catebox>();
             foreach (var data in table)
@@ -234,7 +234,7 @@ SQLiteConnection db = new SQLiteConnection(dbPath,true);
         /// </summary>
         public Catebox GetCatebox(string Catebox)
         {
-            var db = new SQLiteConnection(dbPath, true);
+            using var db = new SQLiteConnection(dbPath, true);
             Console.WriteLine("Reading data From Table");
             TableQuery<Catebox> table = db.Table<Catebox>();
             foreach (var data in table)
@@ -252,7 +252,7 @@ SQLiteConnection db = new SQLiteConnection(dbPath,true);
         /// </summary>
         public Catebox GetCatebox_id(int Cateboxid)
         {
-            var db = new SQLiteConnection(dbPath, true);
+            using var db = new SQLiteConnection(dbPath, true);
             Console.WriteLine("Reading data From Table");
             TableQuery<Catebox> table = db.Table<Catebox>();
             foreach (var data in table)
@@ -266,7 +266,7 @@ SQLiteConnection db = new SQLiteConnection(dbPath,true);
         }
         public Halat GetHalat_id(int Halatid)
         {
-            var db = new SQLiteConnection(dbPath, true);
+            using var db = new SQLiteConnection(dbPath, true);
             Console.WriteLine("Reading data From Table");
             TableQuery<Halat> table = db.Table<Halat>();
             foreach (var data in table)

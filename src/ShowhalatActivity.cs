@@ -287,6 +287,7 @@ namespace halatkalemat
                 {
                     if ((txtsersh1.Text != null && txtsersh1.Text != ""))
                     {
+                        db.Close();
                         db = new SQLite.SQLiteConnection(SQLDB.dbPath);
                         Console.WriteLine("Reading data From Table");
                         tableaccounts = new List<TableAccounts>();
@@ -306,6 +307,7 @@ namespace halatkalemat
                     }
                     else
                     {
+                        db.Close();
                         db = new SQLite.SQLiteConnection(SQLDB.dbPath);
                         Console.WriteLine("Reading data From Table");
                         tableaccounts = new List<TableAccounts>();
@@ -420,6 +422,7 @@ namespace halatkalemat
         /// </summary>
         public void load_data()
         {
+            db.Close();
             db = new SQLite.SQLiteConnection(SQLDB.dbPath);
             Console.WriteLine("Reading data From Table");
             tableaccounts = new List<TableAccounts>();
@@ -537,7 +540,7 @@ namespace halatkalemat
                     // The record is read again from the database so that id_cat and other stored
                     // fields are kept; the list entry only holds id and text.
                     var account_detail = sq.GetHalat_id(int.Parse(item.acc_id));
-                    SQLite.SQLiteConnection dbb = new SQLite.SQLiteConnection(dbPath);
+                    using SQLite.SQLiteConnection dbb = new SQLite.SQLiteConnection(dbPath);
                     var accountslist = dbb.Table<Catebox>();
                     int ii = 0;
                     int ss = 0;
@@ -594,7 +597,7 @@ namespace halatkalemat
                     
                     Toast.MakeText(context, "تم التعديل  بنجاح", ToastLength.Short).Show();
                     alertbuilder.Dispose();
-                    dialog.Hide();
+                    dialog.Dismiss();
                     // The list is reloaded through the static activity reference so the edited
                     // text and new sort position are shown.
                     ShowhalatActivity.strShowhalatActivityRef.load_data();
@@ -610,7 +613,7 @@ namespace halatkalemat
                 {
 
                     alertbuilder.Dispose();
-                    dialog.Hide();
+                    dialog.Dismiss();
                 };
 
 
@@ -623,10 +626,9 @@ namespace halatkalemat
                     {
                         PackageManager pm1 = MainActivity.strmainactivityRef.PackageManager;
                         Intent i = new Intent(Intent.ActionView);
-                        // The phrase is added to the query string without URL encoding, and
-                        // acc_mobile is empty for rows built on this screen, so the link does not
-                        // name a phone number.
-                        string url = "https://api.whatsapp.com/send?phone=" + item.acc_mobile + "&text=" + item.acc_name;
+                        // The phrase is URL encoded into the query string, and acc_mobile is empty
+                        // for rows built on this screen, so the link does not name a phone number.
+                        string url = "https://api.whatsapp.com/send?phone=" + item.acc_mobile + "&text=" + System.Uri.EscapeDataString(item.acc_name);
                         i.SetPackage("com.whatsapp");
                         i.SetData(Android.Net.Uri.Parse(url));
 
@@ -762,7 +764,6 @@ namespace halatkalemat
                 }
             }
             catch { }
-            Toast.MakeText(this, "تم النسخ", ToastLength.Short).Show();
         }
         [Obsolete]
         void FabOnClick(object sender, EventArgs eventArgs)
@@ -776,7 +777,8 @@ namespace halatkalemat
             List<string> linearways = new List<string>();
 
             // The category list for the dialog is read from a new connection; the current category
-            // is preselected.
+            // is preselected; the previous connection is closed first.
+            db.Close();
             db = new SQLite.SQLiteConnection(SQLDB.dbPath);
             AlertDialog dialog = alertbuilder.Create();
             dialog.Show();
@@ -826,7 +828,7 @@ namespace halatkalemat
                         saveinfo.Insert_item(tx);
                         Toast.MakeText(this, "تمت الاضافة  بنجاح", ToastLength.Short).Show();
                         alertbuilder.Dispose();
-                        dialog.Hide();
+                        dialog.Dismiss();
                         load_data();
                     }
                 };
@@ -836,7 +838,7 @@ namespace halatkalemat
             {
                 HideKeyboard(txtaccountname);
                 alertbuilder.Dispose();
-                dialog.Hide();
+                dialog.Dismiss();
 
             };
         }

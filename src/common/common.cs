@@ -81,19 +81,25 @@ namespace halatkalemat.common
             if (new Java.IO.File(GetFilePath(context, fileName)).Exists() == false)
                 try
                 {
-                    var inStream = assetManager.Open(fileName);
-                    // Neither stream is closed here; the copy is written in 8192 byte chunks until
-                    // Read returns 0.
+                    using var inStream = assetManager.Open(fileName);
+                    // Both streams are closed when the copy ends; the copy is written in 8192 byte
+                    // chunks until Read returns 0.
                     var OutFile = new Java.IO.FileOutputStream(GetFilePath(context, fileName));
                     var bytes = new byte[8192];
                     int length;
-                    while ((length = inStream.Read(bytes, 0, bytes.Length)) > 0)
+                    try
                     {
-                        OutFile.Write(bytes, 0, length);
+                        while ((length = inStream.Read(bytes, 0, bytes.Length)) > 0)
+                        {
+                            OutFile.Write(bytes, 0, length);
+                        }
                     }
+                    finally { OutFile.Close(); }
                 }
                 catch
                 {
+                    // A copy that failed part way is removed, so the next call copies it again.
+                    new Java.IO.File(GetFilePath(context, fileName)).Delete();
                 }
         }
         //path for data storage

@@ -5,13 +5,13 @@ using ConsoleDevice;
 
 namespace AndroidX.AppCompat.App
 {
-    /// <summary>A shown dialog is the device's top window until it is hidden.</summary>
+    /// <summary>A shown dialog is the device's top window until it is dismissed.</summary>
     public class AlertDialog : Java.Lang.Object
     {
         readonly View view;
         AlertDialog(View view) { this.view = view; }
         public void Show() => Device.Current.Dialogs.Add(view);
-        public void Hide() => Device.Current.Dialogs.Remove(view);
+        public void Dismiss() => Device.Current.Dialogs.Remove(view);
 
         public class Builder : Java.Lang.Object
         {

@@ -31,6 +31,12 @@ namespace Java.IO
             Directory.CreateDirectory(Path);
             return true;
         }
+        public bool Delete()
+        {
+            if (!System.IO.File.Exists(Path)) return false;
+            System.IO.File.Delete(Path);
+            return true;
+        }
         public override string ToString() => Path;
     }
 
