@@ -776,8 +776,8 @@ namespace halatkalemat
 
             List<string> linearways = new List<string>();
 
-            // The category list for the dialog is read from a new connection; the current category
-            // is preselected; the previous connection is closed first.
+            // The category list for the dialog is read from a new connection, opened after the
+            // previous one is closed; the current category is preselected.
             db.Close();
             db = new SQLite.SQLiteConnection(SQLDB.dbPath);
             AlertDialog dialog = alertbuilder.Create();
