@@ -143,9 +143,9 @@ using SQLiteConnection db = new SQLiteConnection(dbPath,true);
         /// <summary>
         /// Deleteitem looks the row up by id first; if no Halat has that id, nothing is deleted.
         /// </summary>
-        public void Deleteitem(int accno)
+        public void Deleteitem(int Halatid)
         {
-            var existingItem = GetHalat_id(accno);
+            var existingItem = GetHalat_id(Halatid);
             if (existingItem == null) return;
 
             using var db = new SQLiteConnection(dbPath, true);
@@ -154,17 +154,17 @@ using SQLiteConnection db = new SQLiteConnection(dbPath,true);
         }
 
         [Obsolete]
-        public void Insert_Catebox(Catebox newOp)
+        public void Insert_Catebox(Catebox newCatebox)
         {
             using var db = new SQLiteConnection(dbPath, true);
-            db.Insert(newOp);
+            db.Insert(newCatebox);
         }
 
         [Obsolete]
-        public void Insert_item(Halat newOp)
+        public void Insert_item(Halat newHalat)
         {
             using var db = new SQLiteConnection(dbPath, true);
-            db.Insert(newOp);
+            db.Insert(newHalat);
         }
         public void UpdateCatebox(Catebox Catebox)
         {
@@ -172,11 +172,11 @@ using SQLiteConnection db = new SQLiteConnection(dbPath,true);
             db.Update(Catebox);
         }
 
-        public void Updateitem(Halat Iteme)
+        public void Updateitem(Halat item)
         {
 
             using var db = new SQLiteConnection(dbPath, true);
-            db.Update(Iteme);
+            db.Update(item);
         }
 
         public void Insertuser_setting(usersetting newusersetting)
@@ -232,14 +232,14 @@ using SQLiteConnection db = new SQLiteConnection(dbPath,true);
         /// Every row is read and compared in memory; name matching is exact and case sensitive, and
         /// the first match wins.
         /// </summary>
-        public Catebox GetCatebox(string Catebox)
+        public Catebox GetCatebox(string name)
         {
             using var db = new SQLiteConnection(dbPath, true);
             Console.WriteLine("Reading data From Table");
             TableQuery<Catebox> table = db.Table<Catebox>();
             foreach (var data in table)
             {
-                if (Equals(data.name, Catebox))
+                if (Equals(data.name, name))
                 {
                     return data;
                 }
