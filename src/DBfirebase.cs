@@ -67,7 +67,7 @@ namespace halatkalemat
                // Downloads every Device_dt record and keeps only those with this device's id. The
                // projection keeps only the three compared fields, so appname and datetime are not
                // read.
-               var newTodayrow = (from item in await conn.Child("Device_dt").OnceAsync<Device_dt>()
+               var deviceRecords = (from item in await conn.Child("Device_dt").OnceAsync<Device_dt>()
                                   where  item.Object.DeviceID == MainActivity.strmainactivityRef.unique_device_id
                                    select new Device_dt
                                   {
@@ -77,20 +77,17 @@ namespace halatkalemat
                                   });
 
 
-                foreach (Device_dt Photos_Main in newTodayrow)
+                foreach (Device_dt record in deviceRecords)
                 {
               
 
-                    if (Photos_Main.DeviceID== MainActivity.strmainactivityRef.unique_device_id)
+                    if (record.DeviceID== MainActivity.strmainactivityRef.unique_device_id)
                     {
 
 
                         // A record counts as a match only if the model and the OS version string
                         // also equal the current device's.
-                        int result = (Photos_Main.DeviceID== MainActivity.strmainactivityRef.unique_device_id  && Photos_Main.Deviceinfmodel== Xamarin.Essentials.DeviceInfo.Model && Photos_Main.deviceversion == Xamarin.Essentials.DeviceInfo.VersionString )
-                      ? 1 : 0;
-
-                        if (result == 1)
+                        if (record.DeviceID== MainActivity.strmainactivityRef.unique_device_id  && record.Deviceinfmodel== Xamarin.Essentials.DeviceInfo.Model && record.deviceversion == Xamarin.Essentials.DeviceInfo.VersionString )
                         {
                             MainActivity.strmainactivityRef.ads_dir_created_before = 1;
                         }
