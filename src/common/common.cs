@@ -122,10 +122,9 @@ namespace halatkalemat.common
 
                     var App_Path = new Java.IO.File(Android.OS.Environment.ExternalStorageDirectory  + Java.IO.File.Separator +
             context.GetString(Resource.String.app_name) + Java.IO.File.Separator);
-                    int k = (int)Android.OS.Build.VERSION.SdkInt;
-                    // API level 30 is Android 11; from there the folder is placed under the public
-                    // Documents directory.
-                    if (k < 30)  //devices before android11
+                    var sdk = Android.OS.Build.VERSION.SdkInt;
+                    // From Android 11 the folder is placed under the public Documents directory.
+                    if (sdk < Android.OS.BuildVersionCodes.R)  //devices before android11
                     {
                         App_Path = new Java.IO.File(Android.OS.Environment.ExternalStorageDirectory + Java.IO.File.Separator +
     context.GetString(Resource.String.app_name) + Java.IO.File.Separator);
@@ -144,7 +143,7 @@ namespace halatkalemat.common
 
                             // This test is always true inside the else branch, so the inner else
                             // never runs.
-                            if (k >= 30)
+                            if (sdk >= Android.OS.BuildVersionCodes.R)
                             {
                                 App_Path = new Java.IO.File(Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryDocuments)+ "/"+context.GetString(Resource.String.app_name)
                                    );
@@ -194,7 +193,6 @@ namespace halatkalemat.common
             builder.SetContentType(PrintContentType.Document);
             // The page count is unknown because the PDF is passed through as raw bytes, not read.
             builder.SetPageCount(PrintDocumentInfo.PageCountUnknown);
-            builder.Build();
             // Layout is reported as changed only when the print attributes differ, so the
             // framework can skip calling OnWrite again.
             callback.OnLayoutFinished(builder.Build(), !newAttributes.Equals(oldAttributes));
