@@ -141,7 +141,6 @@ namespace halatkalemat
             catch { }
             res = Resources;
             SetContentView(Resource.Layout.Showhalat);
-            res = Resources;
             // Static members such as loadBanner and the edit dialog reach the current screen
             // through this reference, so it has to point to the live instance before any of them
             // run.
@@ -253,39 +252,38 @@ namespace halatkalemat
             // The caller has to pass mainboxno as a numeric string; if it is missing or not a
             // number, int.Parse throws and the screen fails to open.
             mainboxno =int.Parse( Intent.GetStringExtra("mainboxno"));
-            TextView label36 = FindViewById<TextView>(Resource.Id.labelHomeScreen);
-            label36.Text = pagetitle;
+            TextView labeltitle = FindViewById<TextView>(Resource.Id.labelHomeScreen);
+            labeltitle.Text = pagetitle;
 
-            AutoCompleteTextView txtsersh1 = FindViewById<AutoCompleteTextView>(Resource.Id.txtsersh);
-            LinearLayout linearLayout36 = FindViewById<LinearLayout>(Resource.Id.linearLayout3);
-            LinearLayout linearLayout369 = FindViewById<LinearLayout>(Resource.Id.settingid);
-            txtsersh1.Visibility = ViewStates.Invisible;
-            linearLayout36.Visibility = ViewStates.Invisible;
-            ImageView imgber34 = FindViewById<ImageView>(Resource.Id.imgvber);
+            AutoCompleteTextView txtsersh = FindViewById<AutoCompleteTextView>(Resource.Id.txtsersh);
+            LinearLayout searchlayout = FindViewById<LinearLayout>(Resource.Id.linearLayout3);
+            LinearLayout settinglayout = FindViewById<LinearLayout>(Resource.Id.settingid);
+            txtsersh.Visibility = ViewStates.Invisible;
+            searchlayout.Visibility = ViewStates.Invisible;
+            ImageView searchicon = FindViewById<ImageView>(Resource.Id.imgvber);
 
-            imgber34.Click += (a, e) =>
+            searchicon.Click += (a, e) =>
             {
                 MainActivity.strmainactivityRef.showsershtxt = 1;
                 // The settings row is shrunk to width 1 and hidden so the search field takes its
                 // place.
-                LinearLayout.LayoutParams firstlinearLayoutparams = new LinearLayout.LayoutParams(ConstraintLayout.LayoutParams.MatchParent, 50);
-                txtsersh1.Visibility = ViewStates.Visible;
-                linearLayout36.Visibility = ViewStates.Visible;
-                LinearLayout.LayoutParams firstlinearLayoutparams1 = new LinearLayout.LayoutParams(1, 50);
-                linearLayout369.LayoutParameters = firstlinearLayoutparams1;
-                linearLayout369.Visibility = ViewStates.Invisible;
-                ShowKeyboard(txtsersh1);
+                txtsersh.Visibility = ViewStates.Visible;
+                searchlayout.Visibility = ViewStates.Visible;
+                LinearLayout.LayoutParams settinglayoutparams = new LinearLayout.LayoutParams(1, 50);
+                settinglayout.LayoutParameters = settinglayoutparams;
+                settinglayout.Visibility = ViewStates.Invisible;
+                ShowKeyboard(txtsersh);
 
             };
 
             // With search text the query matches phrases of this category that contain the text
             // anywhere. With empty text it shows the whole category in the order SQLite returns,
             // not the order chosen in the spinner. Errors leave the current list in place.
-            txtsersh1.TextChanged += (a, e) =>
+            txtsersh.TextChanged += (a, e) =>
             {
                 try
                 {
-                    if ((txtsersh1.Text != null && txtsersh1.Text != ""))
+                    if ((txtsersh.Text != null && txtsersh.Text != ""))
                     {
                         db.Close();
                         db = new SQLite.SQLiteConnection(SQLDB.dbPath);
@@ -294,7 +292,7 @@ namespace halatkalemat
                         // The text is passed as a bound parameter inside the LIKE pattern, so
                         // quotes in the input do not change the SQL. The % and _ characters still
                         // act as wildcards.
-                        List<Halat> accountslist = db.Query<Halat>("SELECT * FROM Halat WHERE id_cat=? and item like ?", mainboxno, "%" + txtsersh1.Text + "%");
+                        List<Halat> accountslist = db.Query<Halat>("SELECT * FROM Halat WHERE id_cat=? and item like ?", mainboxno, "%" + txtsersh.Text + "%");
                         adp = new HomeScreenAdapter(this, tableaccounts);
                         foreach (Halat c in accountslist)
                         {
