@@ -238,11 +238,11 @@ namespace halatkalemat
                 }
             };
             spinner1static = FindViewById<Spinner>(Resource.Id.spinner1);
-            List<string> linearways = new List<string>();
-            linearways.Add(" ترتيب حسب الأحدث ");
-            linearways.Add(" ترتيب حسب الاستخدام ");
+            List<string> sortways = new List<string>();
+            sortways.Add(" ترتيب حسب الأحدث ");
+            sortways.Add(" ترتيب حسب الاستخدام ");
 
-            ArrayAdapter<string> spinAdapter = new ArrayAdapter<string>(this, Resource.Layout.SpinerFont, linearways);
+            ArrayAdapter<string> spinAdapter = new ArrayAdapter<string>(this, Resource.Layout.SpinerFont, sortways);
             spinner1static.Adapter = spinAdapter;
             spinner1static.ItemSelected += spinner_ItemSelected;
             listView1.LongClickable = true;
@@ -451,7 +451,6 @@ namespace halatkalemat
                     accountslist = db.Query<Halat>("SELECT * FROM Halat WHERE id_cat = ? order by copied asc", mainboxno);
                 }
             }
-            SQLDB sq = new SQLDB();
             foreach (Halat c in accountslist)
             {
                 acc_id = c.id.ToString();
@@ -533,31 +532,30 @@ namespace halatkalemat
                     TextView lblid = view.FindViewById<TextView>(Resource.Id.labelid);
                     AutoCompleteTextView txtaccountname = view.FindViewById<AutoCompleteTextView>(Resource.Id.txtaccountname);
                     Spinner spinner1 = view.FindViewById<Spinner>(Resource.Id.spinner1);
-                    List<string> linearways = new List<string>();
+                    List<string> catenames = new List<string>();
                     SQLDB sq = new SQLDB();
                     // The record is read again from the database so that id_cat and other stored
                     // fields are kept; the list entry only holds id and text.
                     var account_detail = sq.GetHalat_id(int.Parse(item.acc_id));
                     using SQLite.SQLiteConnection dbb = new SQLite.SQLiteConnection(dbPath);
                     var accountslist = dbb.Table<Catebox>();
-                    int ii = 0;
-                    int ss = 0;
-                    // The category spinner is filled in table order, and ss tracks the index of
-                    // the phrase's current category so that category is shown first. If no
+                    int index = 0;
+                    int selectedindex = 0;
+                    // The category spinner is filled in table order, and selectedindex tracks the index
+                    // of the phrase's current category so that category is shown first. If no
                     // category matches, the first entry is selected.
                     foreach (Catebox c in accountslist)
                     {
                         if (c.id == account_detail.id_cat)
-                        { ss = ii; }
-                        linearways.Add(c.name);
-                        ii++;
+                        { selectedindex = index; }
+                        catenames.Add(c.name);
+                        index++;
                     }
                    
-                    ArrayAdapter<string> spinAdapter = new ArrayAdapter<string>(context, Resource.Layout.SpinerFont, linearways);
+                    ArrayAdapter<string> spinAdapter = new ArrayAdapter<string>(context, Resource.Layout.SpinerFont, catenames);
                     spinner1.Adapter = spinAdapter;
-                    spinner1.SetSelection(ss);
+                    spinner1.SetSelection(selectedindex);
 
-                    EditText settextaccname = view.FindViewById<EditText>(Resource.Id.txtaccountname);
                     lbltype.Text = res.GetString(Resource.String.customerbtn);
                     lblid.Text = account_detail.id.ToString();
                     txtaccountname.Text = item.acc_name;
@@ -576,10 +574,8 @@ namespace halatkalemat
                     if (txtaccountname.Text != "" && labelid.Text != null && labelid.Text.Trim() != "")
                     {
                         SQLDB saveinfo = new SQLDB();
-                        Halat yy = new Halat();
                         account_detail.id_cat = getboxby_name.id;
-                        string myhalat = (txtaccountname.Text);
-                        account_detail.item = myhalat;
+                        account_detail.item = txtaccountname.Text;
                                 // The culture is switched around DateTime.Now. The DateTime value
                                 // itself does not depend on culture, so only the thread culture
                                 // afterwards is affected, and that ends as en-US.
@@ -606,8 +602,8 @@ namespace halatkalemat
 
                 }
                 };
-                Button cancalrec33 = view.FindViewById<Button>(Resource.Id.btncancelrec);
-                cancalrec33.Click += (er, es) =>
+                Button cancelrec = view.FindViewById<Button>(Resource.Id.btncancelrec);
+                cancelrec.Click += (er, es) =>
                 {
 
                     alertbuilder.Dispose();
@@ -622,7 +618,7 @@ namespace halatkalemat
                     MainActivity.interstitialAd = null;
                     try
                     {
-                        PackageManager pm1 = MainActivity.strmainactivityRef.PackageManager;
+                        PackageManager pm = MainActivity.strmainactivityRef.PackageManager;
                         Intent i = new Intent(Intent.ActionView);
                         // The phrase is URL encoded into the query string, and acc_mobile is empty
                         // for rows built on this screen, so the link does not name a phone number.
@@ -633,24 +629,24 @@ namespace halatkalemat
                         // The WhatsApp package variants are tried in a fixed order, and the first
                         // one that can handle the link is started. If none is installed, nothing
                         // is opened, but the phrase is still marked as copied below.
-                        if (i.ResolveActivity(pm1) == null)
+                        if (i.ResolveActivity(pm) == null)
                         {
 
                             i.SetPackage("com.whatsapp.w4b");
                             i.SetData(Android.Net.Uri.Parse(url));
-                            if (i.ResolveActivity(pm1) == null)
+                            if (i.ResolveActivity(pm) == null)
                             {
                                 i.SetPackage("com.obwhatsapp");
                                 i.SetData(Android.Net.Uri.Parse(url));
-                                if (i.ResolveActivity(pm1) == null)
+                                if (i.ResolveActivity(pm) == null)
                                 {
                                     i.SetPackage("com.ob2whatsapp");
                                     i.SetData(Android.Net.Uri.Parse(url));
-                                    if (i.ResolveActivity(pm1) == null)
+                                    if (i.ResolveActivity(pm) == null)
                                     {
                                         i.SetPackage("com.ob3whatsapp");
                                         i.SetData(Android.Net.Uri.Parse(url));
-                                        if (i.ResolveActivity(pm1) != null)
+                                        if (i.ResolveActivity(pm) != null)
                                         {
                                             MainActivity.strmainactivityRef.StartActivity(i);
                                         }
@@ -682,12 +678,12 @@ namespace halatkalemat
                     try
                     {
                         SQLDB sq = new SQLDB();
-                        var tt = sq.GetHalat_id(int.Parse(item.acc_id));
+                        var halat = sq.GetHalat_id(int.Parse(item.acc_id));
 
-                        if (tt != null)
+                        if (halat != null)
                         {
-                            tt.copied = true;
-                            sq.Updateitem(tt);
+                            halat.copied = true;
+                            sq.Updateitem(halat);
 
                         }
                     }
@@ -714,12 +710,12 @@ namespace halatkalemat
                         try
                         {
                             SQLDB sq = new SQLDB();
-                            var tt = sq.GetHalat_id(int.Parse(item.acc_id));
+                            var halat = sq.GetHalat_id(int.Parse(item.acc_id));
 
-                            if (tt != null)
+                            if (halat != null)
                             {
-                                tt.copied = true;
-                                sq.Updateitem(tt);
+                                halat.copied = true;
+                                sq.Updateitem(halat);
                             }
                         }
                         catch { }
@@ -739,24 +735,24 @@ namespace halatkalemat
         {
             // e.Position indexes tableaccounts, so the list must stay the same one shown by the
             // current adapter. Every load path sets both together.
-            var t = tableaccounts[e.Position];
+            var item = tableaccounts[e.Position];
 
             // The clipboard write is started without waiting for it, so the toast may show before
             // the copy has finished.
-            Clipboard.SetTextAsync(t.acc_name);
+            Clipboard.SetTextAsync(item.acc_name);
             Toast.MakeText(this, "تم النسخ", ToastLength.Short).Show();
             MainActivity.interstitialAd = null;
             try
             {
-                if (t != null)
+                if (item != null)
                 {
                     SQLDB sq = new SQLDB();
-                    var tt = sq.GetHalat_id(int.Parse(t.acc_id));
+                    var halat = sq.GetHalat_id(int.Parse(item.acc_id));
 
-                    if (tt != null)
+                    if (halat != null)
                     {
-                        tt.copied = true;
-                        sq.Updateitem(tt);
+                        halat.copied = true;
+                        sq.Updateitem(halat);
 
                     }
                 }
@@ -772,7 +768,7 @@ namespace halatkalemat
             AlertDialog.Builder alertbuilder = new AlertDialog.Builder(this);
             alertbuilder.SetView(view);
 
-            List<string> linearways = new List<string>();
+            List<string> catenames = new List<string>();
 
             // The category list for the dialog is read from a new connection, opened after the
             // previous one is closed; the current category is preselected.
@@ -782,20 +778,20 @@ namespace halatkalemat
             dialog.Show();
             Spinner spinner1 = view.FindViewById<Spinner>(Resource.Id.spinner1);
             var accountslist = db.Table<Catebox>();
-            int ii = 0;
-            int ss = 0;
+            int index = 0;
+            int selectedindex = 0;
             foreach (Catebox c in accountslist)
             {
                 if (c.id == mainboxno)
-                { ss = ii; }
-                linearways.Add(c.name);
+                { selectedindex = index; }
+                catenames.Add(c.name);
 
-                ii++;
+                index++;
             }
 
-            ArrayAdapter<string> spinAdapter = new ArrayAdapter<string>(this, Resource.Layout.SpinerFont, linearways);
+            ArrayAdapter<string> spinAdapter = new ArrayAdapter<string>(this, Resource.Layout.SpinerFont, catenames);
             spinner1.Adapter = spinAdapter;
-            spinner1.SetSelection(ss);
+            spinner1.SetSelection(selectedindex);
 
             AutoCompleteTextView txtaccountname = view.FindViewById<AutoCompleteTextView>(Resource.Id.txtaccountname);
 
@@ -814,16 +810,15 @@ namespace halatkalemat
                     if (txtaccountname.Text.Trim() != "")
                     {
                         SQLDB saveinfo = new SQLDB();
-                        Halat tx = new Halat();
-                        tx.id_cat = mainboxno;
-                        string halat = (txtaccountname.Text.Trim());
+                        Halat halat = new Halat();
+                        halat.id_cat = mainboxno;
 
-                        tx.item = halat;
-                        tx.lastupdt = now;
+                        halat.item = txtaccountname.Text.Trim();
+                        halat.lastupdt = now;
                         // New phrases are marked isnew, and the list shows them with a red label.
-                        tx.isnew = true;
-                        tx.lastupdtint = now.Year + now.Month + now.Day + now.Hour + now.Minute;
-                        saveinfo.Insert_item(tx);
+                        halat.isnew = true;
+                        halat.lastupdtint = now.Year + now.Month + now.Day + now.Hour + now.Minute;
+                        saveinfo.Insert_item(halat);
                         Toast.MakeText(this, "تمت الاضافة  بنجاح", ToastLength.Short).Show();
                         alertbuilder.Dispose();
                         dialog.Dismiss();
@@ -831,8 +826,8 @@ namespace halatkalemat
                     }
                 };
             }
-            Button cancalrec = view.FindViewById<Button>(Resource.Id.btncancelrec);
-            cancalrec.Click += (a, e) =>
+            Button cancelrec = view.FindViewById<Button>(Resource.Id.btncancelrec);
+            cancelrec.Click += (a, e) =>
             {
                 HideKeyboard(txtaccountname);
                 alertbuilder.Dispose();
@@ -861,7 +856,7 @@ namespace halatkalemat
         public static void HideKeyboard(View pView)
         {
             var keyboard = MainActivity.strmainactivityRef.GetSystemService(Context.InputMethodService) as InputMethodManager;
-            keyboard.HideSoftInputFromWindow(pView.WindowToken, 0);
+            keyboard.HideSoftInputFromWindow(pView.WindowToken, HideSoftInputFlags.None);
         }
 
         protected override void OnStop()
@@ -874,16 +869,16 @@ namespace halatkalemat
                 if (MainActivity.interstitialAd != null || adView != null)
                 {
                     SQLDB setdbclickback = new SQLDB();
-                    var tt = setdbclickback.Getusersetting_by_id(1);
+                    var setting = setdbclickback.Getusersetting_by_id(1);
                     // The previous background time is read before it is overwritten, because the
                     // 80-second check below compares against it.
-                    var dtt = tt.lastkbackgrounddt;
+                    var lastbackgrounddt = setting.lastkbackgrounddt;
 
                     // Each counted stop raises adsclickbackground by one; OnCreate stops
                     // requesting interstitials once this reaches 4.
-                    tt.adsclickbackground = tt.adsclickbackground + 1;
-                    tt.lastkbackgrounddt = DateTime.Now;
-                    setdbclickback.Updateusersetting(tt);
+                    setting.adsclickbackground = setting.adsclickbackground + 1;
+                    setting.lastkbackgrounddt = DateTime.Now;
+                    setdbclickback.Updateusersetting(setting);
                     MainActivity.strmainactivityRef.adclickback++;
                     // The first two background stops while an ad is present only set the shared ad
                     // counter to 10, which is above the limit of 8 checked in OnCreate, so no new
@@ -897,7 +892,7 @@ namespace halatkalemat
                         // Another background stop within 80 seconds of the previous one is handled
                         // as a suspected ad click: the click guard runs, the counter is raised by
                         // two more, and the app goes to the home screen and ends its process.
-                        if ((System.DateTime.Now - dtt).TotalSeconds < 80)
+                        if ((System.DateTime.Now - lastbackgrounddt).TotalSeconds < 80)
                         {
                             try
                             {
@@ -907,20 +902,20 @@ namespace halatkalemat
                             catch { }
 
 
-                        var tt33 = setdbclickback.Getusersetting_by_id(1);
-                        tt33.adsclickbackground = tt33.adsclickbackground + 2;
-                        tt33.lastkbackgrounddt = DateTime.Now;
-                        setdbclickback.Updateusersetting(tt33);
+                        var latestsetting = setdbclickback.Getusersetting_by_id(1);
+                        latestsetting.adsclickbackground = latestsetting.adsclickbackground + 2;
+                        latestsetting.lastkbackgrounddt = DateTime.Now;
+                        setdbclickback.Updateusersetting(latestsetting);
 
-                        Intent Intent = new Intent(Intent.ActionMain);
-                        Intent.AddCategory(Intent.CategoryHome);
-                        Intent.SetFlags(ActivityFlags.NewTask);
-                        this.StartActivity(Intent);
+                        Intent homeintent = new Intent(Intent.ActionMain);
+                        homeintent.AddCategory(Intent.CategoryHome);
+                        homeintent.SetFlags(ActivityFlags.NewTask);
+                        this.StartActivity(homeintent);
 
                         System.Diagnostics.Process.GetCurrentProcess().CloseMainWindow();
-                        ((Activity)this).FinishAffinity();                      
+                        FinishAffinity();
                         Android.OS.Process.KillProcess(Android.OS.Process.MyPid());
-                        ((Activity)this).FinishAffinity();
+                        FinishAffinity();
                         System.Diagnostics.Process.GetCurrentProcess().Kill();
                         System.Environment.Exit(0);
                     }
