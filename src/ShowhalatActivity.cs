@@ -618,7 +618,7 @@ namespace halatkalemat
                     MainActivity.interstitialAd = null;
                     try
                     {
-                        PackageManager pm = MainActivity.strmainactivityRef.PackageManager;
+                        PackageManager pm1 = MainActivity.strmainactivityRef.PackageManager;
                         Intent i = new Intent(Intent.ActionView);
                         // The phrase is URL encoded into the query string, and acc_mobile is empty
                         // for rows built on this screen, so the link does not name a phone number.
@@ -629,24 +629,24 @@ namespace halatkalemat
                         // The WhatsApp package variants are tried in a fixed order, and the first
                         // one that can handle the link is started. If none is installed, nothing
                         // is opened, but the phrase is still marked as copied below.
-                        if (i.ResolveActivity(pm) == null)
+                        if (i.ResolveActivity(pm1) == null)
                         {
 
                             i.SetPackage("com.whatsapp.w4b");
                             i.SetData(Android.Net.Uri.Parse(url));
-                            if (i.ResolveActivity(pm) == null)
+                            if (i.ResolveActivity(pm1) == null)
                             {
                                 i.SetPackage("com.obwhatsapp");
                                 i.SetData(Android.Net.Uri.Parse(url));
-                                if (i.ResolveActivity(pm) == null)
+                                if (i.ResolveActivity(pm1) == null)
                                 {
                                     i.SetPackage("com.ob2whatsapp");
                                     i.SetData(Android.Net.Uri.Parse(url));
-                                    if (i.ResolveActivity(pm) == null)
+                                    if (i.ResolveActivity(pm1) == null)
                                     {
                                         i.SetPackage("com.ob3whatsapp");
                                         i.SetData(Android.Net.Uri.Parse(url));
-                                        if (i.ResolveActivity(pm) != null)
+                                        if (i.ResolveActivity(pm1) != null)
                                         {
                                             MainActivity.strmainactivityRef.StartActivity(i);
                                         }
